@@ -72,6 +72,90 @@ namespace MDFlib
         }
 
         /// <summary>
+        /// Reads the channel block at cnBlock and its conversion block, and, when getData is not
+        /// 0, the raw value of each record
+        /// </summary>
+        public unsafe MDFChannel(void* file, int cnBlock, sbyte* theData, int dataPtr, int records, int recordSize, int getData)
+        {
+            myFile = file;
+            m_pData = dataPtr;
+            byte[] block = MDFFile.ReadBlock(file, cnBlock, 228);
+            m_pNextChannel = BitConverter.ToInt32(block, 4);
+            m_pCCBlock = BitConverter.ToInt32(block, 8);
+            m_pComment = BitConverter.ToInt32(block, 20);
+            m_chanType = BitConverter.ToInt16(block, 24);
+            m_Name = MDFFile.BlockString(block, 26, 32);
+            m_Description = MDFFile.BlockString(block, 58, 128);
+            m_firstBitPos = BitConverter.ToInt16(block, 186);
+            m_numOfBits = BitConverter.ToInt16(block, 188);
+            m_dataType = BitConverter.ToInt16(block, 190);
+            m_bValueRange = BitConverter.ToInt16(block, 192);
+            m_min = BitConverter.ToDouble(block, 194);
+            m_max = BitConverter.ToDouble(block, 202);
+            m_sampleRate = BitConverter.ToDouble(block, 210);
+            // The long name, display name and byte offset exist from version 3.1 (block size 228).
+            if (BitConverter.ToUInt16(block, 2) >= 228)
+            {
+                m_pASAM_MCD = BitConverter.ToInt32(block, 218);
+                m_pDisplayID = BitConverter.ToInt32(block, 222);
+                m_byteOffset = BitConverter.ToInt16(block, 226);
+            }
+            if (m_pCCBlock != 0)
+            {
+                byte[] cc = MDFFile.ReadBlock(file, m_pCCBlock, 46);
+                m_physmin = BitConverter.ToDouble(cc, 6);
+                m_physmax = BitConverter.ToDouble(cc, 14);
+                m_units = MDFFile.BlockString(cc, 22, 20);
+                m_conversion = BitConverter.ToInt16(cc, 42);
+                m_valPairs = BitConverter.ToInt16(cc, 44);
+            }
+
+            if (m_dataType == 0)
+                m_Data = m_numOfBits <= 8 ? new ByteData() : m_numOfBits <= 16 ? (CBaseData)new UInt16Data() : m_numOfBits <= 32 ? new UInt32Data() : null;
+            else if (m_dataType == 1)
+                m_Data = m_numOfBits <= 8 ? new SByteData() : m_numOfBits <= 16 ? (CBaseData)new Int16Data() : m_numOfBits <= 32 ? new Int32Data() : null;
+            else if (m_dataType == 2 || m_dataType == 3)
+                m_Data = m_numOfBits == 32 ? new FloatData() : m_numOfBits == 64 ? (CBaseData)new DoubleData() : null;
+            if (m_Data == null)
+                return;
+            m_Data.Size(records);
+            m_Data.FileInfo(file, dataPtr, records, recordSize, m_firstBitPos, m_numOfBits);
+            if (getData == 0)
+                return;
+
+            byte[] recs = MDFFile.ReadBlock(file, dataPtr, records * recordSize);
+            int bitPos = m_firstBitPos + 8 * m_byteOffset;
+            for (int r = 0; r < records; r++)
+            {
+                int start = r * recordSize + bitPos / 8;
+                if (m_dataType >= 2)
+                {
+                    if (m_numOfBits == 32)
+                        ((FloatData)m_Data).data.Add(BitConverter.ToSingle(recs, start));
+                    else
+                        ((DoubleData)m_Data).data.Add(BitConverter.ToDouble(recs, start));
+                    continue;
+                }
+                // The bytes that cover the value, shifted down and masked to its bits
+                ulong raw = 0;
+                for (int b = 0; b < (bitPos % 8 + m_numOfBits + 7) / 8; b++)
+                    raw |= (ulong)recs[start + b] << (8 * b);
+                raw = (raw >> (bitPos % 8)) & (ulong.MaxValue >> (64 - m_numOfBits));
+                if (m_dataType == 1)
+                {
+                    // Sign-extend from the value's top bit
+                    long value = (long)(raw << (64 - m_numOfBits)) >> (64 - m_numOfBits);
+                    if (m_Data is SByteData) ((SByteData)m_Data).data.Add((sbyte)value);
+                    else if (m_Data is Int16Data) ((Int16Data)m_Data).data.Add((short)value);
+                    else ((Int32Data)m_Data).data.Add((int)value);
+                }
+                else if (m_Data is ByteData) ((ByteData)m_Data).data.Add((byte)raw);
+                else if (m_Data is UInt16Data) ((UInt16Data)m_Data).data.Add((ushort)raw);
+                else ((UInt32Data)m_Data).data.Add((uint)raw);
+            }
+        }
+
+        /// <summary>
         /// Left empty: the channel holds no managed resources of its own, and m_Data is not
         /// disposed here.
         /// </summary>

@@ -53,6 +53,25 @@ namespace MDFlib
         }
 
         /// <summary>
+        /// Reads the channel group block at cgBlock, then builds its channels
+        /// </summary>
+        public unsafe MDFChannelGroup(void* file, int cgBlock, int dataPtr, int getData)
+        {
+            byte[] block = MDFFile.ReadBlock(file, cgBlock, 26);
+            myFile = file;
+            m_pData = dataPtr;
+            m_getData = getData;
+            m_pNextCGBlock = BitConverter.ToInt32(block, 4);
+            m_pChannel = BitConverter.ToInt32(block, 8);
+            m_pCGComment = BitConverter.ToInt32(block, 12);
+            m_RecordID = BitConverter.ToInt16(block, 16);
+            m_NumOfChans = BitConverter.ToInt16(block, 18);
+            m_DataRecSize = BitConverter.ToInt16(block, 20);
+            m_NumOfRecs = BitConverter.ToInt32(block, 22);
+            GetChannelBlocks();
+        }
+
+        /// <summary>
         /// Get all channel blocks for this channel group
         /// </summary>
         public unsafe int GetChannelBlocks()

@@ -76,6 +76,11 @@ namespace MDFlib
         {
             return sampleRate;
         }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
+        }
         #region IDisposable Members
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean f)
@@ -162,6 +167,11 @@ namespace MDFlib
         {
             return sampleRate;
         }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
+        }
         #region IDisposable Members
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean f)
@@ -241,6 +251,11 @@ namespace MDFlib
         {
             return sampleRate;
         }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
+        }
         #region IDisposable Members
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean f)
@@ -317,6 +332,11 @@ namespace MDFlib
         public override double SampleRate()
         {
             return sampleRate;
+        }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
         }
         #region IDisposable Members
 
@@ -395,6 +415,11 @@ namespace MDFlib
         public override double SampleRate()
         {
             return sampleRate;
+        }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
         }
         #region IDisposable Members
 
@@ -476,6 +501,11 @@ namespace MDFlib
         {
             return sampleRate;
         }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
+        }
         #region IDisposable Members
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean f)
@@ -551,6 +581,11 @@ namespace MDFlib
         public override double SampleRate()
         {
             return sampleRate;
+        }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
         }
         #region IDisposable Members
 
@@ -633,6 +668,11 @@ namespace MDFlib
         {
             return sampleRate;
         }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
+        }
         #region IDisposable Members
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean f)
@@ -711,6 +751,11 @@ namespace MDFlib
         {
             return sampleRate;
         }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
+        }
         #region IDisposable Members
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean f)
@@ -788,6 +833,11 @@ namespace MDFlib
         public override double SampleRate()
         {
             return sampleRate;
+        }
+
+        public override double ValueAt(int index)
+        {
+            return data[index];
         }
         #region IDisposable Members
 

@@ -71,6 +71,22 @@ namespace MDFlib
         public MDFDataGroup()
         {
         }
+
+        /// <summary>
+        /// Reads the data group block at dgBlock, then builds its channel groups
+        /// </summary>
+        public unsafe MDFDataGroup(void* file, int dgBlock, int getData)
+        {
+            byte[] block = MDFFile.ReadBlock(file, dgBlock, 28);
+            myFile = file;
+            m_getData = getData;
+            m_pNextDGBlock = BitConverter.ToInt32(block, 4);
+            m_pCGBlock = BitConverter.ToInt32(block, 8);
+            m_pData = BitConverter.ToInt32(block, 16);
+            m_numChGrps = BitConverter.ToInt16(block, 20);
+            m_numRecIDs = BitConverter.ToInt16(block, 22);
+            GetChanGroupBlocks();
+        }
         #endregion
 
         #region Channel Group Block Properties

@@ -59,7 +59,7 @@ namespace MDFlib
         {
             void* hMdfFile, hTemp;
             // This buffer is unmanaged and must be freed after CreateFileW.
-            IntPtr name = System.Runtime.InteropServices.Marshal.StringToHGlobalAuto(fileName);
+            IntPtr name = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(fileName);
             char* tmpFileName = (char*)name.ToPointer();
             // Close any handle from an earlier Open so that reopening does not leak it.
             hTemp = (void*)this.hFile;
