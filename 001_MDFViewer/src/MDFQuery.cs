@@ -111,11 +111,11 @@ namespace MDF_Viewer
 
                                                 for (int i = 0; i < timestamp_count; ++i)
                                                 {
-                                                    // binary_search returns the first sample later than
-                                                    // the grid time, or Timestamp.Length when the grid
-                                                    // time is past the end. The clamps hold such points
-                                                    // to the last sample and earlier ones to the first.
-                                                    int index = MDFQuery.binary_search(timestamps[i], Timestamp, Timestamp.Length);
+                                                    // One before the first sample later than the grid
+                                                    // time: the last sample at or before it. The clamps
+                                                    // hold grid times before the first sample to the
+                                                    // first one.
+                                                    int index = MDFQuery.binary_search(timestamps[i], Timestamp, Timestamp.Length) - 1;
                                                     if (index < 0)
                                                         index = 0;
                                                     if (index >= Timestamp.Length)
@@ -243,7 +243,7 @@ namespace MDF_Viewer
 
                                         for (int i = 0; i < timestamp_count; i++)
                                         {
-                                            int index = MDFQuery.binary_search(timestamps[i], Timestamp, Timestamp.Length);
+                                            int index = MDFQuery.binary_search(timestamps[i], Timestamp, Timestamp.Length) - 1;
                                             if (index < 0)
                                                 index = 0;
                                             if (index >= Timestamp.Length)
