@@ -212,7 +212,8 @@ namespace MDFlib
         /// <summary>
         /// list of channel classes
         /// </summary>
-        [Category("Channels"),
+        // Not named as the property: Mono's PropertyGrid drops a property whose category has its name.
+        [Category("Channel List"),
         Description("Channel  list.")]
         public List<MDFChannel> Channels
         {
