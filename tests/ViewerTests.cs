@@ -56,7 +56,7 @@ namespace MDFViewer.Tests
         }
 
         [Fact]
-        public void PropertyBrowser_ShowsTheFileAndClosesIt()
+        public void PropertyBrowser_ShowsTheFileAndLeavesItFreeToOpen()
         {
             string path = WriteFile();
             using (MainForm main = new MainForm())
@@ -70,9 +70,8 @@ namespace MDFViewer.Tests
                 Assert.Equal(2, mdf.FileHeader.DGBlockCount);
                 Assert.Equal(2, mdf.DataGroups.Count);
                 Assert.Equal("c", mdf.DataGroups[1].ChannelGroups[0].Channels[2].Name);
-                Assert.Throws<IOException>(() => File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose());
-                browser.Close();
-                File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                // With the browser still open, the file opens the way File > Open does
+                Assert.Equal(new[] { "a", "b", "c" }, new Datalog(path, "MDF").Columns);
             }
         }
 

@@ -49,7 +49,6 @@ namespace MDF_Viewer
             this.Name = "MDFPropertyBrowser";
             this.Text = "MDF Property Browser";
             this.Load += new System.EventHandler(this.MDFPropertyBrowser_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MDFPropertyBrowser_FormClosed);
             this.ResumeLayout(false);
         }
 

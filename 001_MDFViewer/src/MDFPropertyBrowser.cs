@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace MDF_Viewer
 {
     /// <summary>
-    /// Shows the blocks of one MDF file in a property grid. The file stays open while the window
-    /// is open.
+    /// Shows the blocks of one MDF file in a property grid. Open reads every block, so the file is
+    /// closed right after it.
     /// </summary>
     public partial class MDFPropertyBrowser : Form
     {
@@ -15,17 +15,13 @@ namespace MDF_Viewer
         {
             InitializeComponent();
             _MDFFile.Open(fileName);
+            _MDFFile.Close();
             Text = fileName;
         }
 
         private void MDFPropertyBrowser_Load(object sender, EventArgs e)
         {
             propertyGrid1.SelectedObject = _MDFFile;
-        }
-
-        private void MDFPropertyBrowser_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            _MDFFile.Close();
         }
     }
 }
