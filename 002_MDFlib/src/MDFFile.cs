@@ -52,6 +52,7 @@ namespace MDFlib
             if (hMdfFile != null)
             {
                 Module1.CloseHandle(hMdfFile);
+                hFile = null;
             }
         }
 
@@ -67,9 +68,9 @@ namespace MDFlib
             {
                 Module1.CloseHandle(hTemp);
             }
-            // Opens an existing file (3) for read and write access, shares it for reading only
-            // (1), and uses normal attributes (0x80).
-            hMdfFile = (void*)Module1.CreateFileW(tmpFileName, (0x80000000 | 0x40000000), 1, 0, 3, 0x80, 0);
+            // Opens an existing file (3) for read access only, shares it for reading only (1), and
+            // uses normal attributes (0x80).
+            hMdfFile = (void*)Module1.CreateFileW(tmpFileName, 0x80000000, 1, 0, 3, 0x80, 0);
             this.hFile = hMdfFile;
 
             // -1 is the invalid handle value. On failure no blocks are read, and Open still
@@ -93,6 +94,7 @@ namespace MDFlib
             if (hMdfFile != null)
             {
                 Module1.CloseHandle(hMdfFile);
+                hFile = null;
             }
         }
 
@@ -149,6 +151,7 @@ namespace MDFlib
                 if (hMdfFile != null)
                 {
                     Module1.CloseHandle(hMdfFile);
+                    hFile = null;
                 }
 
             }
