@@ -64,7 +64,9 @@ public static class Module1
         int total = 0, read;
         while (total < buffer.Length && (read = fs.Read(buffer, total, buffer.Length - total)) > 0)
             total += read;
-        System.Runtime.InteropServices.Marshal.Copy(buffer, 0, (System.IntPtr)lpBuffer, total);
+        // A read of nothing may come with no buffer, as for a channel group without records.
+        if (total > 0)
+            System.Runtime.InteropServices.Marshal.Copy(buffer, 0, (System.IntPtr)lpBuffer, total);
         if (lpNumberOfBytesRead != null)
             *lpNumberOfBytesRead = (uint)total;
         return 1;

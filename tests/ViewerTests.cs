@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using MDF_Viewer;
 using Xunit;
 
@@ -150,6 +151,15 @@ namespace MDFViewer.Tests
                 Assert.Equal(100, b2.YMaximum);
                 Assert.Equal(-5, b2.YMinimum);
                 Assert.Equal(new double[] { 5, 5, 6, 6 }, b2.Plot.YData);
+
+                // A chart item read back from its own XML, before any plot is attached
+                XmlSerializer serializer = new XmlSerializer(typeof(ChartItem));
+                StringWriter text = new StringWriter();
+                serializer.Serialize(text, b);
+                ChartItem copy = (ChartItem)serializer.Deserialize(new StringReader(text.ToString()));
+                Assert.Equal("b", copy.Name);
+                Assert.False(copy.Visible);
+                Assert.Equal(Color.FromArgb(1, 2, 3).ToArgb(), copy.LineColor.ToArgb());
             }
         }
 
@@ -206,6 +216,22 @@ namespace MDFViewer.Tests
             {
                 Assert.Equal(expected[i], Convert.ToDouble(table.Rows[i]["a"]));
             }
+        }
+
+        [Fact]
+        public void Resampling_LeavesOutChannelsWithNoSamplesOrNotInTheFile()
+        {
+            string path = MdfWriter.Write(
+                new[] { MdfChannel.Time(0, 1), new MdfChannel("a", 0, 8, 64, 10, 20) },
+                new[] { MdfChannel.Time(), new MdfChannel("e", 0, 8, 64) });
+            Dictionary<string, double[]> columns = MDFQuery.GetDataColumns(path, false, "a,e", 0.5, 0, -1);
+            Assert.Equal(new double[] { 10, 10 }, columns["a"]);
+            Assert.Null(columns["e"]);
+            DataTable table = MDFQuery.GetDataTable(path, false, "a,e,x", 0.5, 0, -1);
+            Assert.Equal(new[] { "Time", "a" }, System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<DataColumn>(table.Columns), c => c.ColumnName));
+            Assert.Equal(10.0, Convert.ToDouble(table.Rows[1]["a"]));
+            Assert.Equal(new[] { "Time" }, MDFQuery.GetDataColumns(path, true, null, 0.5, 0, -1).Keys);
+            Assert.Equal(new[] { "a" }, new Datalog(path, "MDF").Columns);
         }
     }
 }

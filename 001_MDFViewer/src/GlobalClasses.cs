@@ -220,9 +220,9 @@ namespace MDF_Viewer
         public bool Visible
         {
             get { return _Visible; }
-            // The field and the plot are updated together, so _Plot must be set before this is
-            // used.
-            set { _Visible = value; _Plot.Visible = value; }
+            // The field and the plot are updated together once _Plot is set; an item read back
+            // from XML has no plot yet and keeps only the field.
+            set { _Visible = value; if (_Plot != null) _Plot.Visible = value; }
         }
 
         [Description("Maximum Y value for the plots Y Axis."), Category("Chart Item Details")]
@@ -231,22 +231,21 @@ namespace MDF_Viewer
             // These read and write the plot's Y axis directly, so every item on the same axis
             // shares these limits.
             get { return (double)_Plot.YAxis.Maximum; }
-            set { _Plot.YAxis.Maximum = value; }
+            set { if (_Plot != null) _Plot.YAxis.Maximum = value; }
         }
 
         [Description("Maximum Y value for the plots Y Axis."), Category("Chart Item Details")]
         public Double YMinimum
         {
             get { return (double)_Plot.YAxis.Minimum; }
-            set { _Plot.YAxis.Minimum = value; }
+            set { if (_Plot != null) _Plot.YAxis.Minimum = value; }
         }
         [Description("The width of the plotted line."), Category("Chart Item Details")]
         public short LineWidth
         {
             get { return _LineWidth; }
-            // The width is applied to the plot as well as to the field, which again requires
-            // _Plot.
-            set { _LineWidth = value; _Plot.LineWidth = value; }
+            // The width is applied to the plot as well as to the field, once _Plot is set.
+            set { _LineWidth = value; if (_Plot != null) _Plot.LineWidth = value; }
         }
 
         /// <summary>
@@ -287,7 +286,9 @@ namespace MDF_Viewer
                 // Moves the plot onto the axis with this name, shows that axis and autoscales it
                 // at once so the new data is in range. Any axis other than YAxis-1 prompts with a
                 // modal dialog. Each Yes appends another " - name" to the caption, so setting the
-                // same axis twice adds the name twice.
+                // same axis twice adds the name twice. An item without a plot has no axis to move.
+                if (_Plot == null)
+                    return;
                 _Plot.YAxis = _CWGraph.Axes.Item(value);
                 _CWGraph.Axes.Item(value).Visible = true; //make sur axis is visible
                 _CWGraph.Axes.Item(value).AutoScale = true; //turn on autoscale

@@ -55,8 +55,9 @@ namespace MDF_Viewer
                     {
                         // ChannelType 1 marks a time channel. Its last sample is taken as its
                         // largest, so the values must be ascending. max_time starts at 0, so a
-                        // file whose times are all negative gives no rows.
-                        if (channel.ChannelType == 1)
+                        // file whose times are all negative gives no rows. A time channel without
+                        // points has no last sample.
+                        if (channel.ChannelType == 1 && channel.NumPoints > 0)
                         {   // it's a Timestamp Channel
                             double chanMaxtime = channel.DataValues.ValueAt(channel.NumPoints - 1);
                             if (chanMaxtime > max_time) max_time = chanMaxtime;
@@ -65,6 +66,7 @@ namespace MDF_Viewer
                 }
             }
 
+            try
             {
                 // Truncation drops the final partial step. For example, max_time 10.05 with step
                 // 0.1 gives 100 rows, from 0.0 to 9.9.
@@ -99,12 +101,11 @@ namespace MDF_Viewer
                                             {
                                                 table.Columns.Add(new DataColumn(channel.Name));
                                             }
-                                            if (!namesOnly)
+                                            // A channel without time points gets no column and
+                                            // no values.
+                                            if (!namesOnly && channel.TimeChannel.NumPoints > 0)
                                             {
-                                                if (channel.TimeChannel.NumPoints > 0)
-                                                {
-                                                    Timestamp = channel.TimeChannel.DataValues.DoubleArray();
-                                                }
+                                                Timestamp = channel.TimeChannel.DataValues.DoubleArray();
 
                                                 double[] tmp_Channel = new double[timestamp_count];
                                                 double[] chanData = channel.DataValues.DoubleArray();
@@ -151,6 +152,9 @@ namespace MDF_Viewer
                         int loopcounter = 0;
                         foreach (string RequestedChannels in Chans)
                         {
+                            // A name not in the file, or without time points, has no column.
+                            if (!table.Columns.Contains(RequestedChannels))
+                                continue;
                             int colIndex = table.Columns[RequestedChannels].Ordinal; // find its index
 
                             newtimestamp = columns[RequestedChannels];
@@ -163,6 +167,10 @@ namespace MDF_Viewer
                     }
                     return table;
                 }
+            }
+            finally
+            {
+                mdf.Close();
             }
         }
 
@@ -187,27 +195,27 @@ namespace MDF_Viewer
             MDFlib.MDFFile mdf = new MDFlib.MDFFile();
             mdf.Open(filename);
 
-
-            // find the max_time
-            foreach (MDFlib.MDFDataGroup dataGroup in mdf.DataGroups)
+            try
             {
-                foreach (MDFlib.MDFChannelGroup channelGroup in dataGroup.ChannelGroups)
+                // find the max_time
+                foreach (MDFlib.MDFDataGroup dataGroup in mdf.DataGroups)
                 {
-                    foreach (MDFlib.MDFChannel channel in channelGroup.Channels)
+                    foreach (MDFlib.MDFChannelGroup channelGroup in dataGroup.ChannelGroups)
                     {
-                        if (channel.ChannelType == 1)
-                        {   // it's a Timestamp Channel
-                            double chanMaxtime = channel.DataValues.ValueAt(channel.NumPoints - 1);
-                            if (chanMaxtime > max_time) max_time = chanMaxtime;
+                        foreach (MDFlib.MDFChannel channel in channelGroup.Channels)
+                        {
+                            if (channel.ChannelType == 1 && channel.NumPoints > 0)
+                            {   // it's a Timestamp Channel
+                                double chanMaxtime = channel.DataValues.ValueAt(channel.NumPoints - 1);
+                                if (chanMaxtime > max_time) max_time = chanMaxtime;
+                            }
                         }
                     }
                 }
-            }
 
-            int timestamp_count = (int)(max_time / sampleRate);
-            double[] timestamps = new double[timestamp_count];
+                int timestamp_count = (int)(max_time / sampleRate);
+                double[] timestamps = new double[timestamp_count];
 
-            {
                 for (int i = 0; i < timestamp_count; ++i)
                     timestamps[i] = i * sampleRate;
 
@@ -216,9 +224,12 @@ namespace MDF_Viewer
                 // Pre-seeding every requested name means a channel missing from the file stays as
                 // a null entry. Empty names from a stray comma are skipped, and a name listed
                 // twice makes Add throw.
-                foreach (string item in Chans)
+                if (!namesOnly)
                 {
-                    if (!string.IsNullOrEmpty(item)) columns.Add(item, null);
+                    foreach (string item in Chans)
+                    {
+                        if (!string.IsNullOrEmpty(item)) columns.Add(item, null);
+                    }
                 }
 
                 foreach (MDFlib.MDFDataGroup dataGroup in mdf.DataGroups)
@@ -231,12 +242,10 @@ namespace MDF_Viewer
                             {
                                 if (FindChannel(channel.Name, Chans) || namesOnly)
                                 {
-                                    if (!namesOnly)
+                                    // A channel without time points keeps its null entry.
+                                    if (!namesOnly && channel.TimeChannel.NumPoints > 0)
                                     {
-                                        if (channel.TimeChannel.NumPoints > 0)
-                                        {
-                                            Timestamp = channel.TimeChannel.DataValues.DoubleArray();
-                                        }
+                                        Timestamp = channel.TimeChannel.DataValues.DoubleArray();
 
                                         double[] tmp_Channel = new double[timestamp_count];
                                         double[] chanData = channel.DataValues.DoubleArray();
@@ -265,6 +274,10 @@ namespace MDF_Viewer
                 mdf.Close();
 
                 return columns;
+            }
+            finally
+            {
+                mdf.Close();
             }
         }
         /// <summary>

@@ -88,8 +88,10 @@ namespace MDF_Viewer
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            About form = new About();
-            form.ShowDialog();
+            using (About form = new About())
+            {
+                form.ShowDialog();
+            }
 
         }
 
