@@ -354,7 +354,7 @@ namespace MDFlib
         {
             // The getter always returns an empty string and the setter discards its value, so
             // m_units is never read through this property.
-            get { string s = ""; return s; }
+            get { return ""; }
             set { }
         }
 

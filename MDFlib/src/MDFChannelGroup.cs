@@ -95,7 +95,7 @@ namespace MDFlib
 
                         // Each channel is read from the file at tmpPtr, with the record size and
                         // count it needs to pull its own values.
-                        mdfChan = new MDFChannel(myFile, tmpPtr, m_theData, m_pData, m_NumOfRecs, (int)m_DataRecSize, m_getData);
+                        mdfChan = new MDFChannel(myFile, tmpPtr, m_theData, m_pData, m_NumOfRecs, m_DataRecSize, m_getData);
                         // Overwrites whatever point count the constructor set, so all channels
                         // equal the group's record count.
                         mdfChan.NumPoints = m_NumOfRecs;

@@ -89,7 +89,7 @@ namespace MDFlib
         }
         #endregion
 
-        #region Channel Group Block Properties
+        #region Data Group Block Properties
         /// <summary>
         /// Pointer to next data group block
         /// </summary>

@@ -20,8 +20,7 @@ namespace MDFlib
         /// </summary>
         private unsafe int GetDataBlocks()
         {
-            int pData;
-            pData = myMDFHeader.PTRDGBlocks;
+            int pData = myMDFHeader.PTRDGBlocks;
             m_mdfDG = new List<MDFDataGroup>();
             // A zero pointer means there are no data groups. The list stays empty rather than
             // null.
@@ -46,36 +45,31 @@ namespace MDFlib
         {
         }//constructor
 
-        private unsafe void hd()
+        private unsafe void CloseFileHandle()
         {
-            void* hMdfFile = hFile;
-            if (hMdfFile != null)
+            if (hFile != null)
             {
-                Module1.CloseHandle(hMdfFile);
+                Module1.CloseHandle(hFile);
                 hFile = null;
             }
         }
 
         public unsafe int Open(string fileName)
         {
-            void* hMdfFile, hTemp;
             // This buffer is unmanaged and must be freed after CreateFileW.
             IntPtr name = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(fileName);
-            char* tmpFileName = (char*)name.ToPointer();
             // Close any handle from an earlier Open so that reopening does not leak it.
-            hTemp = (void*)this.hFile;
-            if (hTemp != null)
+            if (hFile != null)
             {
-                Module1.CloseHandle(hTemp);
+                Module1.CloseHandle(hFile);
             }
             // Opens an existing file (3) for read access only, shares it for reading only (1), and
             // uses normal attributes (0x80).
-            hMdfFile = (void*)Module1.CreateFileW(tmpFileName, 0x80000000, 1, 0, 3, 0x80, 0);
-            this.hFile = hMdfFile;
+            hFile = Module1.CreateFileW((char*)name.ToPointer(), 0x80000000, 1, 0, 3, 0x80, 0);
 
             // -1 is the invalid handle value. On failure no blocks are read, and Open still
             // returns 0.
-            if (hMdfFile != (void*)-1)
+            if (hFile != (void*)-1)
             {
                 // The order matters: the header must be read before the data groups, because the
                 // walk starts from its PTRDGBlocks pointer.
@@ -90,10 +84,9 @@ namespace MDFlib
 
         public unsafe void Close()
         {
-            void* hMdfFile = hFile;
-            if (hMdfFile != null)
+            if (hFile != null)
             {
-                Module1.CloseHandle(hMdfFile);
+                Module1.CloseHandle(hFile);
                 hFile = null;
             }
         }
@@ -147,10 +140,9 @@ namespace MDFlib
         {
             if (bDisposing)
             {
-                void* hMdfFile = hFile;
-                if (hMdfFile != null)
+                if (hFile != null)
                 {
-                    Module1.CloseHandle(hMdfFile);
+                    Module1.CloseHandle(hFile);
                     hFile = null;
                 }
 
