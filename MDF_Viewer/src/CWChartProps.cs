@@ -54,7 +54,7 @@ namespace MDF_Viewer
             {
                 _CWGraph.Axes.Item(1).AutoScale = value;
                 // Turning autoscale on rescales at once. Turning it off keeps the current limits.
-                if (value == true)
+                if (value)
                 {
                     _CWGraph.Axes.Item(1).AutoScaleNow();
                 }

@@ -141,7 +141,7 @@ namespace MDF_Viewer
     public class ChartItem
     {
         private Color _LineColor;
-        private short _LineWidth = (short)1;
+        private short _LineWidth = 1;
         private bool _Visible = true;
         private ListViewItem _ListItem;
         private string _Name;

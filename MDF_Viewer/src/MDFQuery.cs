@@ -21,7 +21,7 @@ namespace MDF_Viewer
             string[] Chans = null;
             double[] Timestamp = null;
 
-            double[] newtimestamp;
+            double[] channelValues;
 
             double[] timestamps = null;
             double max_time = 0;
@@ -30,10 +30,7 @@ namespace MDF_Viewer
             Dictionary<string, double[]> columns = new Dictionary<string, double[]>();
             DataTable table = new DataTable();
 
-            table.Rows.Add();
             List<string> namesDone = new List<string>();
-
-            table.Rows.Clear();
 
             if (!namesOnly)
             {
@@ -122,8 +119,7 @@ namespace MDF_Viewer
                                                     if (index >= Timestamp.Length)
                                                         index = Timestamp.Length - 1;
 
-                                                    double ChannelVal = (chanData[index]);
-                                                    tmp_Channel[i] = ChannelVal;
+                                                    tmp_Channel[i] = chanData[index];
                                                 }
                                                 columns.Add(channel.Name, tmp_Channel);
                                             }
@@ -149,20 +145,18 @@ namespace MDF_Viewer
                             table.Rows[i]["Time"] = timestamps[i];
                         }
 
-                        int loopcounter = 0;
-                        foreach (string RequestedChannels in Chans)
+                        foreach (string requestedChannel in Chans)
                         {
                             // A name not in the file, or without time points, has no column.
-                            if (!table.Columns.Contains(RequestedChannels))
+                            if (!table.Columns.Contains(requestedChannel))
                                 continue;
-                            int colIndex = table.Columns[RequestedChannels].Ordinal; // find its index
+                            int colIndex = table.Columns[requestedChannel].Ordinal; // find its index
 
-                            newtimestamp = columns[RequestedChannels];
-                            for (int j = 0; j < newtimestamp.Length; j++)
+                            channelValues = columns[requestedChannel];
+                            for (int j = 0; j < channelValues.Length; j++)
                             {
-                                table.Rows[j][colIndex] = newtimestamp[j];
+                                table.Rows[j][colIndex] = channelValues[j];
                             }
-                            ++loopcounter;
                         }
                     }
                     return table;
@@ -258,9 +252,7 @@ namespace MDF_Viewer
                                             if (index >= Timestamp.Length)
                                                 index = Timestamp.Length - 1;
 
-
-                                            double ChannelVal = (double)(chanData[index]);
-                                            tmp_Channel[i] = ChannelVal;
+                                            tmp_Channel[i] = chanData[index];
                                         }
                                         // This is an assignment, not Add, so a name found in a
                                         // later channel group replaces the earlier data.
@@ -271,7 +263,6 @@ namespace MDF_Viewer
                         }
                     }
                 }
-                mdf.Close();
 
                 return columns;
             }

@@ -40,7 +40,7 @@ namespace MDF_Viewer
             ChildForm newMdiChild = new ChildForm();
             // Make it a child of this MDI form before showing it.
             newMdiChild.MdiParent = this;
-            newMdiChild.DataLog = (Datalog)e.ClickedItem.Tag;
+            newMdiChild.DataLog = log;
             newMdiChild.Text = log.FileName;
             newMdiChild.Show();
         }
