@@ -59,10 +59,7 @@ namespace MDFlib
             // This buffer is unmanaged and must be freed after CreateFileW.
             IntPtr name = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(fileName);
             // Close any handle from an earlier Open so that reopening does not leak it.
-            if (hFile != null)
-            {
-                Module1.CloseHandle(hFile);
-            }
+            CloseFileHandle();
             // Opens an existing file (3) for read access only, shares it for reading only (1), and
             // uses normal attributes (0x80).
             hFile = Module1.CreateFileW((char*)name.ToPointer(), 0x80000000, 1, 0, 3, 0x80, 0);
@@ -82,13 +79,9 @@ namespace MDFlib
             return 0;
         }
 
-        public unsafe void Close()
+        public void Close()
         {
-            if (hFile != null)
-            {
-                Module1.CloseHandle(hFile);
-                hFile = null;
-            }
+            CloseFileHandle();
         }
 
         [Category("FileID")]
@@ -136,16 +129,11 @@ namespace MDFlib
         /// <summary>
         /// The handle is closed only on an explicit Dispose, not from a finalizer.
         /// </summary>
-        protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bDisposing)
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bDisposing)
         {
             if (bDisposing)
             {
-                if (hFile != null)
-                {
-                    Module1.CloseHandle(hFile);
-                    hFile = null;
-                }
-
+                CloseFileHandle();
             }
         }
         public void Dispose()
